@@ -1,0 +1,58 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class ScoreToText : MonoBehaviour {
+	
+	
+	private List<GameObject> numbers;
+	
+	private Vector3 pos;
+	
+	public int score=12;
+	
+	// Use this for initialization
+	void Awake () {
+		// Captured once so each refresh offsets from the same start instead of drifting.
+		pos=transform.localPosition;
+		if(gameObject.name.Contains("record"))
+			score=PlayerPrefs.GetInt("SCORE");
+		numbers=new List<GameObject>();
+		for(int j=1;j<=5;j++)
+			numbers.Add(transform.Find("Score"+j).gameObject);
+		refresh();
+	}
+	public void refresh()
+	{
+		// Under MenuBar it only redraws outside level 0 while GameEngine.game_menu is set.
+		if((transform.parent!=null)&&(Application.loadedLevel != 0)&&(transform.parent.name=="MenuBar")&&(GameEngine.game_menu)|| ((transform.parent!=null)&&(transform.parent.name!="MenuBar")))
+		{
+				for(int i=1;i<5+1;i++)
+					for(int c=0;c<10;c++)
+					numbers[i-1].transform.Find(""+c).GetComponent<SpriteRenderer>().enabled=false;
+				float sss=(float)Mathf.Min(99999,score);
+				char[] znaky=sss.ToString().ToCharArray();
+				int[] ci=new int[znaky.Length];
+				for(int i=0;i<znaky.Length;i++)
+				{
+					if(znaky[i]!='.')
+					ci[i]=znaky[i]-48;
+				}
+				// Digits fill leftwards in reverse order: 123 shows 1 in Score5, 2 in Score4 and 3
+				// in Score3.
+				if(ci.Length>4)
+				numbers[0].transform.Find(ci[4]+"").GetComponent<SpriteRenderer>().enabled=true;
+				if(ci.Length>3)
+				numbers[1].transform.Find(ci[3]+"").GetComponent<SpriteRenderer>().enabled=true;
+				if(ci.Length>2)
+				numbers[2].transform.Find(ci[2]+"").GetComponent<SpriteRenderer>().enabled=true;
+				if(ci.Length>1)
+				numbers[3].transform.Find(ci[1]+"").GetComponent<SpriteRenderer>().enabled=true;
+				if(ci.Length>0)
+				numbers[4].transform.Find(ci[0]+"").GetComponent<SpriteRenderer>().enabled=true;
+				// Shifts left by (digits*0.3-0.35)*scale: three digits at scale 1 move 0.55.
+				Vector3 povod=new Vector3(Mathf.Min(ci.Length,5),0,0)*0.3f+new Vector3(-0.35f,0,0);
+				povod=povod*transform.localScale.x;
+				transform.localPosition=pos-povod;
+		}
+	}
+}
