@@ -31,10 +31,10 @@ public class AvatarMenu : MonoBehaviour {
 		GameObject.Find("ScoreBest").GetComponent<ScoreToText>().refresh();
 
 		GameObject.Find("UNDESTROY").GetComponent<PlayerLinks>().setVisual(GameObject.Find("player_0"),PlayerPrefs.GetInt("SelectedPlayer")) ;
-		// Slots player_1..player_7 show characters 0..6; player_0 mirrors the selected one.
+		// Slot player_i shows character i, beside button_unlock i; player_0 mirrors the selected one.
 		for(int i=1;i<=7;i++)
 			{
-		GameObject.Find("UNDESTROY").GetComponent<PlayerLinks>().setVisual(GameObject.Find("player_"+i), i-1 ); 
+		GameObject.Find("UNDESTROY").GetComponent<PlayerLinks>().setVisual(GameObject.Find("player_"+i), i ); 
 			}
 		GameObject.Find("UNDESTROY").GetComponent<PlayerLinks>().setUnlocks() ;
 		Button.setAllButtonsInMainHangarActive ("BUY",false);

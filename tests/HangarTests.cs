@@ -90,6 +90,16 @@ public class HangarTests {
 	}
 
 	[Fact]
+	public void slot_player_i_wears_character_i_beside_its_button()
+	{
+		run("unlocked_player_3=1");
+		Assert.Equal(character(3),dress("player_3"));
+		Assert.Equal(character(7),dress("player_7"));
+		Assert.True(GameObject.Find("button_unlock3").GetComponent<Button>().unlocked==1&&!buy(3));
+		Assert.NotNull(GameObject.Find("button_puppet"));
+	}
+
+	[Fact]
 	public void setVisual_dresses_head_shirt_and_both_hands()
 	{
 		run("");
