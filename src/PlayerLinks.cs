@@ -64,10 +64,12 @@ public class PlayerLinks : MonoBehaviour {
 	}
 	private void OnEnable()
 	{
+		VideoAd.onVideoViewEvent+=onVideoViewEvent;
 	}
 	
 	private void OnDisable()
 	{
+		VideoAd.onVideoViewEvent-=onVideoViewEvent;
 	}
 	void onVideoViewEvent( double watched, double length )
 	{

@@ -114,6 +114,14 @@ public class HangarTests {
 	}
 
 	[Fact]
+	public void video_watched_to_its_end_loads_MainGame_one_cut_short_nothing()
+	{
+		Assert.DoesNotContain("level loaded",run("","video","10","30"));
+		VideoAd.playAd(30,30);
+		Assert.Null(GameObject.Find("player"));
+	}
+
+	[Fact]
 	public void score_is_capped_and_shifted_left_by_digits_and_scale()
 	{
 		run("personal_record_0=123456");
