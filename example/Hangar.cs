@@ -41,6 +41,8 @@ public static class Hangar {
 			make("body",p,"");
 			make("hand_left",p,"").AddComponent<Mavanie>().right=false;
 			make("hand_right",p,"").AddComponent<Mavanie>();
+			p.Find("hand_left").rotation.eulerAngles.z=260;
+			p.Find("hand_right").rotation.eulerAngles.z=120;
 		}
 		for(int i=1;i<=7;i++) make("btn_buy",make("button_unlock"+i,null,"unlock").AddComponent<Button>().transform,"buy");
 		make("BUY",null,"buy").AddComponent<Button>();

@@ -29,13 +29,13 @@ public class Mavanie : MonoBehaviour {
 				transform.Rotate(new Vector3(0.0f,0.0f,8.0f));
 				// DeltaAngle wraps to -180..180, so the 360 wrap of eulerAngles does not break the
 				// turn check.
-				if(Mathf.DeltaAngle(transform.rotation.eulerAngles.z,rot2.z)>0) direction=!direction;
+				if(Mathf.DeltaAngle(transform.rotation.eulerAngles.z,rot2.z)<0) direction=!direction;
 					
 			}
 			else
 			{
 				transform.Rotate(new Vector3(0.0f,0.0f,-8.0f));
-				if(Mathf.DeltaAngle(transform.rotation.eulerAngles.z,rot1.z)<0) direction=!direction;
+				if(Mathf.DeltaAngle(transform.rotation.eulerAngles.z,rot1.z)>0) direction=!direction;
 			}
 
 		}
@@ -44,13 +44,13 @@ public class Mavanie : MonoBehaviour {
 			if(direction)
 			{
 				transform.Rotate(new Vector3(0.0f,0.0f,-8.0f));
-				if(Mathf.DeltaAngle(transform.rotation.eulerAngles.z,rot2.z)<0) direction=!direction;
+				if(Mathf.DeltaAngle(transform.rotation.eulerAngles.z,rot2.z)>0) direction=!direction;
 		
 			}
 			else
 			{
 				transform.Rotate(new Vector3(0.0f,0.0f,8.0f));
-				if(Mathf.DeltaAngle(transform.rotation.eulerAngles.z,rot1.z)>0) direction=!direction;
+				if(Mathf.DeltaAngle(transform.rotation.eulerAngles.z,rot1.z)<0) direction=!direction;
 			}
 		}
 

@@ -166,9 +166,9 @@ public class HangarTests {
 	[Fact]
 	public void limbs_turn_8_degrees_a_tick_and_reverse_on_their_side_checks()
 	{
-		run("","7");
+		run("","27");
 		Transform player=GameObject.Find("player").transform;
-		Assert.Equal(24,player.Find("hand_right").rotation.eulerAngles.z);
-		Assert.Equal(8,player.Find("hand_left").rotation.eulerAngles.z);
+		Assert.Equal(112,player.Find("hand_right").rotation.eulerAngles.z);
+		Assert.Equal(268,player.Find("hand_left").rotation.eulerAngles.z);
 	}
 }
