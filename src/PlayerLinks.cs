@@ -4,9 +4,9 @@ public class PlayerLinks : MonoBehaviour {
 	
 	public GoogleAnalyticsV3 googleAnalytics; 
 	public static GameObject instance;
-	public UnityEngine.SpriteRenderer[] player_heads;
-	public UnityEngine.SpriteRenderer[] player_shirts;
-	public UnityEngine.SpriteRenderer[] player_hands;
+	public SpriteRenderer[] player_heads;
+	public SpriteRenderer[] player_shirts;
+	public SpriteRenderer[] player_hands;
 	
 	public static bool double_bonus = false;
 	public static bool triple_bonus = false;
