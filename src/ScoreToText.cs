@@ -29,12 +29,10 @@ public class ScoreToText : MonoBehaviour {
 				for(int i=1;i<5+1;i++)
 					for(int c=0;c<10;c++)
 					numbers[i-1].transform.Find(""+c).GetComponent<SpriteRenderer>().enabled=false;
-				float sss=(float)Mathf.Min(99999,score);
-				char[] znaky=sss.ToString().ToCharArray();
+				char[] znaky=Mathf.Min(99999,score).ToString().ToCharArray();
 				int[] ci=new int[znaky.Length];
 				for(int i=0;i<znaky.Length;i++)
 				{
-					if(znaky[i]!='.')
 					ci[i]=znaky[i]-48;
 				}
 				// Digits fill leftwards in reverse order: 123 shows 1 in Score5, 2 in Score4 and 3
