@@ -30,27 +30,27 @@ public class ScoreToText : MonoBehaviour {
 					for(int c=0;c<10;c++)
 					numbers[i-1].transform.Find(""+c).GetComponent<SpriteRenderer>().enabled=false;
 				char[] znaky=Mathf.Min(99999,score).ToString().ToCharArray();
-				int[] ci=new int[znaky.Length];
+				int[] digits=new int[znaky.Length];
 				for(int i=0;i<znaky.Length;i++)
 				{
-					ci[i]=znaky[i]-48;
+					digits[i]=znaky[i]-48;
 				}
 				// Digits fill leftwards in reverse order: 123 shows 1 in Score5, 2 in Score4 and 3
 				// in Score3.
-				if(ci.Length>4)
-				numbers[0].transform.Find(ci[4]+"").GetComponent<SpriteRenderer>().enabled=true;
-				if(ci.Length>3)
-				numbers[1].transform.Find(ci[3]+"").GetComponent<SpriteRenderer>().enabled=true;
-				if(ci.Length>2)
-				numbers[2].transform.Find(ci[2]+"").GetComponent<SpriteRenderer>().enabled=true;
-				if(ci.Length>1)
-				numbers[3].transform.Find(ci[1]+"").GetComponent<SpriteRenderer>().enabled=true;
-				if(ci.Length>0)
-				numbers[4].transform.Find(ci[0]+"").GetComponent<SpriteRenderer>().enabled=true;
+				if(digits.Length>4)
+				numbers[0].transform.Find(digits[4]+"").GetComponent<SpriteRenderer>().enabled=true;
+				if(digits.Length>3)
+				numbers[1].transform.Find(digits[3]+"").GetComponent<SpriteRenderer>().enabled=true;
+				if(digits.Length>2)
+				numbers[2].transform.Find(digits[2]+"").GetComponent<SpriteRenderer>().enabled=true;
+				if(digits.Length>1)
+				numbers[3].transform.Find(digits[1]+"").GetComponent<SpriteRenderer>().enabled=true;
+				if(digits.Length>0)
+				numbers[4].transform.Find(digits[0]+"").GetComponent<SpriteRenderer>().enabled=true;
 				// Shifts left by (digits*0.3-0.35)*scale: three digits at scale 1 move 0.55.
-				Vector3 povod=new Vector3(Mathf.Min(ci.Length,5),0,0)*0.3f+new Vector3(-0.35f,0,0);
-				povod=povod*transform.localScale.x;
-				transform.localPosition=pos-povod;
+				Vector3 offset=new Vector3(Mathf.Min(digits.Length,5),0,0)*0.3f+new Vector3(-0.35f,0,0);
+				offset=offset*transform.localScale.x;
+				transform.localPosition=pos-offset;
 		}
 	}
 }
