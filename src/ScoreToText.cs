@@ -26,7 +26,7 @@ public class ScoreToText : MonoBehaviour {
 		// Under MenuBar it only redraws outside level 0 while GameEngine.game_menu is set.
 		if((transform.parent!=null)&&(Application.loadedLevel != 0)&&(transform.parent.name=="MenuBar")&&(GameEngine.game_menu)|| ((transform.parent!=null)&&(transform.parent.name!="MenuBar")))
 		{
-				for(int i=1;i<5+1;i++)
+				for(int i=1;i<=5;i++)
 					for(int c=0;c<10;c++)
 					numbers[i-1].transform.Find(""+c).GetComponent<SpriteRenderer>().enabled=false;
 				char[] znaky=Mathf.Min(99999,score).ToString().ToCharArray();
